@@ -24,6 +24,10 @@ public class MarkerAttribute: Attribute
 {
 }
 
+public delegate void HideIOPanelAction();
+
+public delegate void HideIOPanelOnReturnAction();
+
 [MarkerAttribute]
 public partial class GraphABC_implementation______
 {
@@ -127,6 +131,23 @@ public partial class GraphABC_implementation______
 		MainGraphics.SmoothingMode = sm;
 		Monitor.Exit(GraphicsControl);
 		
+	}
+	
+	public static bool __inited;
+	
+	/// <summary>
+	/// Starts the module once; a second call does nothing.
+	/// </summary>
+	public static void __InitLib()
+	{
+		if (__inited) return;
+		__inited = true;
+		StartModule();
+	}
+	
+	public static void __Finalizing()
+	{
+		CleanupModule();
 	}
 	
 	public static void StartModule()

@@ -9,6 +9,8 @@ namespace спутник_трётся_интересно
 {
 public sealed partial class NullBasedVector1: IEnumerable,IEnumerable<double>
 {
+	internal double[] NullBasedArray;
+	
 	/// <summary>
 	/// There are always 17 elements, all 0.0 at construction.
 	/// </summary>
@@ -85,6 +87,8 @@ public sealed partial class NullBasedVector1: IEnumerable,IEnumerable<double>
 }
 public sealed partial class NullBasedVector2: IEnumerable,IEnumerable<double>
 {
+	internal double[] NullBasedArray;
+	
 	/// <summary>
 	/// Same layout and rules as NullBasedVector1: 17 elements, indexed 1 to 17.
 	/// </summary>
@@ -143,6 +147,8 @@ public sealed partial class NullBasedVector2: IEnumerable,IEnumerable<double>
 }
 public sealed partial class NullBasedVector3: IEnumerable,IEnumerable<double>
 {
+	internal double[] NullBasedArray;
+	
 	/// <summary>
 	/// Same layout and rules as NullBasedVector1: 17 elements, indexed 1 to 17.
 	/// </summary>
@@ -201,6 +207,8 @@ public sealed partial class NullBasedVector3: IEnumerable,IEnumerable<double>
 }
 public sealed partial class NullBasedVector4: IEnumerable,IEnumerable<double>
 {
+	internal double[] NullBasedArray;
+	
 	/// <summary>
 	/// Same layout and rules as NullBasedVector1: 17 elements, indexed 1 to 17.
 	/// </summary>
@@ -259,6 +267,8 @@ public sealed partial class NullBasedVector4: IEnumerable,IEnumerable<double>
 }
 public sealed partial class NullBasedVector5: IEnumerable,IEnumerable<double>
 {
+	internal double[] NullBasedArray;
+	
 	/// <summary>
 	/// Same layout and rules as NullBasedVector1: 17 elements, indexed 1 to 17.
 	/// </summary>
@@ -317,6 +327,8 @@ public sealed partial class NullBasedVector5: IEnumerable,IEnumerable<double>
 }
 public sealed partial class NullBasedVector6: IEnumerable,IEnumerable<double>
 {
+	internal double[] NullBasedArray;
+	
 	/// <summary>
 	/// Same layout and rules as NullBasedVector1: 17 elements, indexed 1 to 17.
 	/// </summary>
@@ -375,6 +387,8 @@ public sealed partial class NullBasedVector6: IEnumerable,IEnumerable<double>
 }
 public sealed partial class NullBasedVector7: IEnumerable,IEnumerable<double>
 {
+	internal double[] NullBasedArray;
+	
 	/// <summary>
 	/// Same layout and rules as NullBasedVector1: 17 elements, indexed 1 to 17.
 	/// </summary>
