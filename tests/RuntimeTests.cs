@@ -72,7 +72,7 @@ public class RuntimeTests
         Assert.True(Set(null, null, 0, 1, 2).Contains((byte)2));
         Assert.True(Set(null, null, 0, "a").Contains('a'));
 
-        var strings = Set(null, null, 2, "abc", "d");
+        var strings = Set(null, null, 2, "abc", "abd", "d");
         strings.Clip();
         Assert.Equal("[ab,d]", strings.ToString());
 

@@ -124,10 +124,12 @@ public partial class GraphABC_implementation______
 		Monitor.Enter(GraphicsControl);
 		var sm = MainGraphics.SmoothingMode;
 		var matr = MainGraphics.Transform;
+		MainGraphics.Dispose();
 		// A Graphics made from a handle starts with default settings. The transform and smoothing
 		// mode saved above are copied back so drawing keeps its scale and antialiasing.
 		MainGraphics = Graphics.FromHwnd(GraphicsControl.Handle);
 		MainGraphics.Transform = matr;
+		matr.Dispose();
 		MainGraphics.SmoothingMode = sm;
 		Monitor.Exit(GraphicsControl);
 		

@@ -52,10 +52,10 @@ namespace PABCSystem
         public TypedSet CloneSet()
         {
             TypedSet res = new TypedSet();
-            // The clone copies the table but not len, so a copy always reports len 0.
             res.ht = ht.Clone() as System.Collections.Hashtable;
             res.low_bound = low_bound;
             res.upper_bound = upper_bound;
+            res.len = len;
             return res;
         }
 
@@ -78,8 +78,8 @@ namespace PABCSystem
         }
 
         /// <summary>
-        /// Cuts every key to at most len characters; two keys that become equal after cutting make
-        /// Add throw.
+        /// Cuts every key to at most len characters; two keys that become equal after cutting merge
+        /// into one.
         /// </summary>
         public void Clip(int len)
         {
@@ -91,10 +91,10 @@ namespace PABCSystem
                 if (s.Length > len)
                 {
                     string s1 = s.Substring(0, len);
-                    new_ht.Add(s1, s1);
+                    new_ht[s1] = s1;
                 }
                 else
-                    new_ht.Add(s, s);
+                    new_ht[s] = s;
             }
             ht = new_ht;
         }
