@@ -46,8 +46,8 @@ namespace ЕДЕМ_В_КАЗАХСТАН_00_
         public static bool _lib1_inited;
         public static double[] xe, ye, xe2, ye2, me, me2, le, le2, fe, fxe, fye, fe2, fxe2, fye2;
         /// <summary>
-        /// Craft mass is 1, so the summed force equals the acceleration; the /1 and *1 below rely
-        /// on this.
+        /// Craft mass: fe holds the force on the craft, and the acceleration is the summed force
+        /// divided by m.
         /// </summary>
         public const int m = 1;
         [STAThread]
@@ -176,7 +176,7 @@ namespace ЕДЕМ_В_КАЗАХСТАН_00_
             GraphABC.GraphABC.TextOut(460, 195, "расстояние");
             GraphABC.GraphABC.TextOut(795, 670, " QUIT ");
             GraphABC.GraphABC.TextOut(188, 670, " RESET ");
-            GraphABC.GraphABC.SetPenColor(Color.FromArgb(0xFF,0xA5,0x2A,0x2A));
+            GraphABC.GraphABC.SetPenColor(Color.Brown);
             GraphABC.GraphABC.SetPenWidth(4);
             // Element 16 (the 17th body) is drawn with a radius 53 circle, separate from the loop
             // below that stops at 16 bodies.
@@ -203,7 +203,7 @@ namespace ЕДЕМ_В_КАЗАХСТАН_00_
             yy = PABCSystem.PABCSystem.Round(ye[(i)-(1)])/SCALE;
             GraphABC.GraphABC.Circle(xx, yy, 2);
             GraphABC.GraphABC.Circle(xx, yy, 1);
-            GraphABC.GraphABC.SetPenColor(Color.FromArgb(0xFF,0xA5,0x2A,0x2A));
+            GraphABC.GraphABC.SetPenColor(Color.Brown);
             };
             if (i==__temp_9) break;
             i = i+1; };
@@ -232,12 +232,12 @@ while (true) {
             i = i+1; };
             int __temp_12 = 17;i = 1;
             if (i<=__temp_12) for (;;) {
-            fe[(i)-(1)] = (G*me[(i)-(1)]*1)/(le[(i)-(1)]*le[(i)-(1)]);
+            fe[(i)-(1)] = (G*me[(i)-(1)]*m)/(le[(i)-(1)]*le[(i)-(1)]);
             if (i==__temp_12) break;
             i = i+1; };
             int __temp_13 = 17;i = 1;
             if (i<=__temp_13) for (;;) {
-            fe2[(i)-(1)] = (G*me2[(i)-(1)]*1)/(le2[(i)-(1)]*le2[(i)-(1)]);
+            fe2[(i)-(1)] = (G*me2[(i)-(1)]*m)/(le2[(i)-(1)]*le2[(i)-(1)]);
             if (i==__temp_13) break;
             i = i+1; };
             int __temp_14 = 17;i = 1;
@@ -270,10 +270,10 @@ while (true) {
             fy2 = fy2+fye2[(i)-(1)];
             if (i==__temp_17) break;
             i = i+1; };
-            ax = fx/1;
-            ay = fy/1;
-            ax2 = fx2/1;
-            ay2 = fy2/1;
+            ax = fx/m;
+            ay = fy/m;
+            ax2 = fx2/m;
+            ay2 = fy2/m;
             dvx = ax*dt;
             dvy = ay*dt;
             dvx2 = ax2*dt;
