@@ -112,21 +112,17 @@ namespace ЕДЕМ_В_КАЗАХСТАН_00_
             // file makes Read fail.
             PABCSystem.PABCSystem.Assign(zzz, "ODHOPOD.txt");
             PABCSystem.PABCSystem.Reset(zzz);
-            int __temp_5 = 17;i = 1;
-            if (i<=__temp_5) for (;;) {
+            for (i = 1; i <= 17; i++) {
             PABCSystem.PABCSystem.Read(zzz,ref xe[(i)-(1)]);PABCSystem.PABCSystem.Read(zzz,ref ye[(i)-(1)]);PABCSystem.PABCSystem.Read(zzz,ref me[(i)-(1)]);
             PABCSystem.PABCSystem.Readln(zzz);
-            if (i==__temp_5) break;
-            i = i+1; };
+            }
             PABCSystem.PABCSystem.Close(zzz);
             PABCSystem.PABCSystem.Assign(zzz, "nODHOPOD.txt");
             PABCSystem.PABCSystem.Reset(zzz);
-            int __temp_6 = 17;i = 1;
-            if (i<=__temp_6) for (;;) {
+            for (i = 1; i <= 17; i++) {
             PABCSystem.PABCSystem.Read(zzz,ref xe2[(i)-(1)]);PABCSystem.PABCSystem.Read(zzz,ref ye2[(i)-(1)]);PABCSystem.PABCSystem.Read(zzz,ref me2[(i)-(1)]);
             PABCSystem.PABCSystem.Readln(zzz);
-            if (i==__temp_6) break;
-            i = i+1; };
+            }
             PABCSystem.PABCSystem.Close(zzz);
             Vxso = 8600;
             Vyso = 0;
@@ -150,20 +146,16 @@ namespace ЕДЕМ_В_КАЗАХСТАН_00_
             ys = Hs+YShift;
             xs2 = xs;
             ys2 = ys;
-            int __temp_7 = 17;i = 1;
-            if (i<=__temp_7) for (;;) {
+            for (i = 1; i <= 17; i++) {
             // Bodies must be shifted by the same amounts as the craft, or the computed distances
             // would be wrong.
             xe[(i)-(1)] = xe[(i)-(1)]+Xshift;
             ye[(i)-(1)] = ye[(i)-(1)]+YShift;
-            if (i==__temp_7) break;
-            i = i+1; };
-            int __temp_8 = 17;i = 1;
-            if (i<=__temp_8) for (;;) {
+            }
+            for (i = 1; i <= 17; i++) {
             xe2[(i)-(1)] = xe2[(i)-(1)]+Xshift;
             ye2[(i)-(1)] = ye2[(i)-(1)]+YShift;
-            if (i==__temp_8) break;
-            i = i+1; };
+            }
             //рисование интерфейса
             GraphABC.GraphABC.SetWindowSize(1000, 780);
             GraphABC.GraphABC.DrawRoundRect(190, 50, 350, 150, 30, 30);
@@ -189,8 +181,7 @@ namespace ЕДЕМ_В_КАЗАХСТАН_00_
             GraphABC.GraphABC.SetPenWidth(2);
             // Loop runs to 16 only, so the 17th body is not redrawn as a dot; the first body gets
             // an extra black mark.
-            int __temp_9 = 16;i = 1;
-            if (i<=__temp_9) for (;;) {
+            for (i = 1; i <= 16; i++) {
             xx = PABCSystem.PABCSystem.Round(xe[(i)-(1)])/SCALE;
             yy = PABCSystem.PABCSystem.Round(ye[(i)-(1)])/SCALE;
             GraphABC.GraphABC.Circle(xx, yy, 2);
@@ -205,8 +196,7 @@ namespace ЕДЕМ_В_КАЗАХСТАН_00_
             GraphABC.GraphABC.Circle(xx, yy, 1);
             GraphABC.GraphABC.SetPenColor(Color.Brown);
             };
-            if (i==__temp_9) break;
-            i = i+1; };
+            }
             GraphABC.GraphABC.SetPenWidth(3);
             R = 0;
             Gc = 200;
@@ -219,57 +209,41 @@ while (true) {
             yso = ys;
             xso2 = xs2;
             yso2 = ys2;
-            int __temp_10 = 17;i = 1;
-            if (i<=__temp_10) for (;;) {
+            for (i = 1; i <= 17; i++) {
             // A body at exactly the craft position gives le 0 and an infinite force below.
             le[(i)-(1)] = PABCSystem.PABCSystem.Sqrt(PABCSystem.PABCSystem.Sqr(xe[(i)-(1)]-xs)+PABCSystem.PABCSystem.Sqr(ye[(i)-(1)]-ys));
-            if (i==__temp_10) break;
-            i = i+1; };
-            int __temp_11 = 17;i = 1;
-            if (i<=__temp_11) for (;;) {
+            }
+            for (i = 1; i <= 17; i++) {
             le2[(i)-(1)] = PABCSystem.PABCSystem.Sqrt(PABCSystem.PABCSystem.Sqr(xe2[(i)-(1)]-xs2)+PABCSystem.PABCSystem.Sqr(ye2[(i)-(1)]-ys2));
-            if (i==__temp_11) break;
-            i = i+1; };
-            int __temp_12 = 17;i = 1;
-            if (i<=__temp_12) for (;;) {
+            }
+            for (i = 1; i <= 17; i++) {
             fe[(i)-(1)] = (G*me[(i)-(1)]*m)/(le[(i)-(1)]*le[(i)-(1)]);
-            if (i==__temp_12) break;
-            i = i+1; };
-            int __temp_13 = 17;i = 1;
-            if (i<=__temp_13) for (;;) {
+            }
+            for (i = 1; i <= 17; i++) {
             fe2[(i)-(1)] = (G*me2[(i)-(1)]*m)/(le2[(i)-(1)]*le2[(i)-(1)]);
-            if (i==__temp_13) break;
-            i = i+1; };
-            int __temp_14 = 17;i = 1;
-            if (i<=__temp_14) for (;;) {
+            }
+            for (i = 1; i <= 17; i++) {
             // Force components are magnitude times the unit vector from craft to body, so they
             // point toward the body.
             fxe[(i)-(1)] = fe[(i)-(1)]*((xe[(i)-(1)]-xs)/le[(i)-(1)]);
             fye[(i)-(1)] = fe[(i)-(1)]*((ye[(i)-(1)]-ys)/le[(i)-(1)]);
-            if (i==__temp_14) break;
-            i = i+1; };
-            int __temp_15 = 17;i = 1;
-            if (i<=__temp_15) for (;;) {
+            }
+            for (i = 1; i <= 17; i++) {
             fxe2[(i)-(1)] = fe2[(i)-(1)]*((xe2[(i)-(1)]-xs2)/le2[(i)-(1)]);
             fye2[(i)-(1)] = fe2[(i)-(1)]*((ye2[(i)-(1)]-ys2)/le2[(i)-(1)]);
-            if (i==__temp_15) break;
-            i = i+1; };
+            }
             fx = 0;
             fy = 0;
             fx2 = 0;
             fy2 = 0;
-            int __temp_16 = 17;i = 1;
-            if (i<=__temp_16) for (;;) {
+            for (i = 1; i <= 17; i++) {
             fx = fx+fxe[(i)-(1)];
             fy = fy+fye[(i)-(1)];
-            if (i==__temp_16) break;
-            i = i+1; };
-            int __temp_17 = 17;i = 1;
-            if (i<=__temp_17) for (;;) {
+            }
+            for (i = 1; i <= 17; i++) {
             fx2 = fx2+fxe2[(i)-(1)];
             fy2 = fy2+fye2[(i)-(1)];
-            if (i==__temp_17) break;
-            i = i+1; };
+            }
             ax = fx/m;
             ay = fy/m;
             ax2 = fx2/m;
