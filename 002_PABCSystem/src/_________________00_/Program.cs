@@ -42,7 +42,7 @@ namespace ЕДЕМ_В_КАЗАХСТАН_00_
         public static int jj;
         public static double Xshift;
         public static double YShift;
-        public static PABCSystem.Text zzz;
+        public static PABCSystem.Text bodyFile;
         public static bool _lib1_inited;
         public static double[] xe, ye, xe2, ye2, me, me2, le, le2, fe, fxe, fye, fe2, fxe2, fye2;
         /// <summary>
@@ -99,7 +99,7 @@ namespace ЕДЕМ_В_КАЗАХСТАН_00_
             if (fe2 == null) fe2 = new double[(17)-(1)+1];
             if (fxe2 == null) fxe2 = new double[(17)-(1)+1];
             if (fye2 == null) fye2 = new double[(17)-(1)+1];
-            PABCSystem.PABCSystem.TextFileInit(ref zzz);
+            PABCSystem.PABCSystem.TextFileInit(ref bodyFile);
         }
         
         public static void RunSimulation()
@@ -110,20 +110,20 @@ namespace ЕДЕМ_В_КАЗАХСТАН_00_
             jj = 0;
             // Each line of the file must hold x, y and mass for one body, 17 lines in all; a short
             // file makes Read fail.
-            PABCSystem.PABCSystem.Assign(zzz, "ODHOPOD.txt");
-            PABCSystem.PABCSystem.Reset(zzz);
+            PABCSystem.PABCSystem.Assign(bodyFile, "ODHOPOD.txt");
+            PABCSystem.PABCSystem.Reset(bodyFile);
             for (i = 1; i <= 17; i++) {
-            PABCSystem.PABCSystem.Read(zzz,ref xe[(i)-(1)]);PABCSystem.PABCSystem.Read(zzz,ref ye[(i)-(1)]);PABCSystem.PABCSystem.Read(zzz,ref me[(i)-(1)]);
-            PABCSystem.PABCSystem.Readln(zzz);
+            PABCSystem.PABCSystem.Read(bodyFile,ref xe[(i)-(1)]);PABCSystem.PABCSystem.Read(bodyFile,ref ye[(i)-(1)]);PABCSystem.PABCSystem.Read(bodyFile,ref me[(i)-(1)]);
+            PABCSystem.PABCSystem.Readln(bodyFile);
             }
-            PABCSystem.PABCSystem.Close(zzz);
-            PABCSystem.PABCSystem.Assign(zzz, "nODHOPOD.txt");
-            PABCSystem.PABCSystem.Reset(zzz);
+            PABCSystem.PABCSystem.Close(bodyFile);
+            PABCSystem.PABCSystem.Assign(bodyFile, "nODHOPOD.txt");
+            PABCSystem.PABCSystem.Reset(bodyFile);
             for (i = 1; i <= 17; i++) {
-            PABCSystem.PABCSystem.Read(zzz,ref xe2[(i)-(1)]);PABCSystem.PABCSystem.Read(zzz,ref ye2[(i)-(1)]);PABCSystem.PABCSystem.Read(zzz,ref me2[(i)-(1)]);
-            PABCSystem.PABCSystem.Readln(zzz);
+            PABCSystem.PABCSystem.Read(bodyFile,ref xe2[(i)-(1)]);PABCSystem.PABCSystem.Read(bodyFile,ref ye2[(i)-(1)]);PABCSystem.PABCSystem.Read(bodyFile,ref me2[(i)-(1)]);
+            PABCSystem.PABCSystem.Readln(bodyFile);
             }
-            PABCSystem.PABCSystem.Close(zzz);
+            PABCSystem.PABCSystem.Close(bodyFile);
             Vxso = 8600;
             Vyso = 0;
             // Both craft start with the same velocity and position; they differ only through the
