@@ -14,7 +14,7 @@ public class NamespaceCountAttribute: Attribute
 	public int count;
 	
 	
-	public NamespaceCountAttribute(int a, string b) => (count, NamespaceName) = (a, b);
+	public NamespaceCountAttribute(int count, string name) => (this.count, NamespaceName) = (count, name);
 	
 }
 
