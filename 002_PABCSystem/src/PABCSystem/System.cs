@@ -217,7 +217,7 @@ namespace PABCSystem
             {
                 if (!(iter.Current is IComparable))
                 {
-                    s += ""+PABCSystem_implementation______.PABCSystem_implementation______.FormatStr(iter.Current)+"";
+                    s += PABCSystem_implementation______.PABCSystem_implementation______.FormatStr(iter.Current);
                     printed = true;
                 }
                 else
@@ -251,7 +251,7 @@ namespace PABCSystem
                 l.Sort();
                 int start = 1;
                 if (!printed)
-                    s += ""+PABCSystem_implementation______.PABCSystem_implementation______.FormatStr(l[0])+"";
+                    s += PABCSystem_implementation______.PABCSystem_implementation______.FormatStr(l[0]);
                 else
                     start = 0;
                 for (int i = start; i < l.Count; i++)
